@@ -1,0 +1,9 @@
+using UnityEngine.Advertisements;
+
+public static class AdsManager
+{
+    public static void ShowAd()
+    {
+        Advertisement.Show();
+    }
+}
