@@ -131,7 +131,7 @@ public class GameplayControl : MonoBehaviour
 
         AdsManager.ShowAd();
 
-        levelClearEvent.Invoke();
+        levelClearEvent?.Invoke();
 
         //unlocking next level
         for (int x = 1; x < 30; x++)
